@@ -1,6 +1,8 @@
 using FUToCloudApp.Data.DTO;
 using FUToCloudApp.Models;
 using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 
 
 namespace FUToCloudApp.Controller
@@ -42,6 +44,34 @@ namespace FUToCloudApp.Controller
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Records one slip, as an error row when descErro is set, and returns the line for
+        /// Histórico. The database work runs off the calling thread.
+        /// </summary>
+        public async Task<string> InsereArquivos(string caminhoArquivo, string cnpjUser, string cnpjArquivo, string competencia, DateTime vencimento, double valor, string descErro, string descArquivo, string tipoArquivo, string tipoCompetencia, string codEnvio, string codErp)
+        {
+            if (!string.IsNullOrEmpty(descErro))
+            {
+                if (await Task.Run(() => EnviaArquivoErro(cnpjUser, caminhoArquivo, descErro, codEnvio)))
+                {
+                    return "Arquivo enviado com erro (" + descErro + "): " + caminhoArquivo;
+                }
+            }
+            else if (await Task.Run(() => EnviaArquivo(cnpjUser, caminhoArquivo, descArquivo, tipoArquivo, cnpjArquivo, competencia, vencimento, valor, tipoCompetencia, codEnvio)))
+            {
+                return "Arquivo enviado: " + caminhoArquivo;
+            }
+            return "Falha ao enviar o arquivo: " + caminhoArquivo;
+        }
+
+        /// <summary>
+        /// Paths already recorded in the client's database; empty when the search failed.
+        /// </summary>
+        public List<Arquivos> BuscaArquivos(string cnpjUser)
+        {
+            return _arquivosdao.RealizaBuscaArquivos(cnpjUser) ?? new List<Arquivos>();
         }
 
     }
