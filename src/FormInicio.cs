@@ -222,7 +222,9 @@ namespace FUToCloudApp
         private void EncerrarAplicacao()
         {
             // This close uses CloseReason.ApplicationExitCall, so FormInicio_FormClosing does not
-            // cancel it.
+            // cancel it. The tray icon is removed first: under Mono it can no longer be removed once
+            // the message loop has ended, and the process then fails while exiting.
+            AppOculto.Visible = false;
             Application.Exit();
         }
 
