@@ -222,9 +222,7 @@ namespace FUToCloudApp
         private void EncerrarAplicacao()
         {
             // This close uses CloseReason.ApplicationExitCall, so FormInicio_FormClosing does not
-            // cancel it. The tray icon is removed first: under Mono it can no longer be removed once
-            // the message loop has ended, and the process then fails while exiting.
-            AppOculto.Visible = false;
+            // cancel it.
             Application.Exit();
         }
 
@@ -236,6 +234,12 @@ namespace FUToCloudApp
                 e.Cancel = true;
                 WindowState = FormWindowState.Minimized;
                 ShowInTaskbar = false;
+            }
+            else
+            {
+                // The program is ending (Sair, or Aplicar in FormConfigPasta): the tray icon is
+                // removed now, as under Mono an icon left in the tray keeps the process from exiting.
+                AppOculto.Visible = false;
             }
         }
 
