@@ -1,6 +1,7 @@
 using FUToCloudApp.Controller;
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -170,14 +171,23 @@ namespace FUToCloudApp
 
                         Application.DoEvents();
                         // Added only after InsereArquivos returns; any exception goes to the catch
-                        // block.
+                        // blocks.
+                        arquivosAntigos.Add(novoArquivo);
+                    }
+                    catch (DataException erro)
+                    {
+                        // A database could not be read while the file was processed: the file is
+                        // not recorded, and is skipped like a failed insert until ResetaBuscas or
+                        // a restart.
+                        TxtLog.AppendText("[" + horaAgora.ToString("dd/MM/yyyy HH:mm:ss") + "] Erro com o arquivo: " + novoArquivo + ". Erro: " + erro.Message + ". " + Environment.NewLine);
+                        Application.DoEvents();
                         arquivosAntigos.Add(novoArquivo);
                     }
                     catch
                     {
                         try
                         {
-                            // Any failure in reading or sending is recorded as "Arquivo
+                            // Any other failure in reading or sending is recorded as "Arquivo
                             // Corrompido" with empty fields, value 0 and the minimum date.
                             string retorno = await arquivos.InsereArquivos(novoArquivo, CnpjUser, "", "", Convert.ToDateTime("0001-01-01"), 0, "Arquivo Corrompido", "", "", "", codEnvio, "");
 

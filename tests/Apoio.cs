@@ -107,6 +107,25 @@ namespace FUToCloudApp.Tests
         }
 
         /// <summary>
+        /// While the returned timer runs, each message box is closed as soon as it opens, as a
+        /// user pressing OK would, and its title is added to the list.
+        /// </summary>
+        public static System.Windows.Forms.Timer FechaMensagens(List<string> titulos)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form caixa in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    titulos.Add(caixa.Text);
+                    caixa.Close();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
         /// Pumps the form's messages, as Application.Run would, until the condition holds.
         /// </summary>
         public static void Espera(Func<bool> condicao)

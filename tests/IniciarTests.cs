@@ -1,6 +1,7 @@
 using FUToCloudApp.Controller;
 using FUToCloudApp.Models;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -95,6 +96,34 @@ namespace FUToCloudApp.Tests
                 "das-simples-nacional.pdf|12.345.678/0001-95|03/2024|22/04/2024|1234.56|DAS",
                 "gps-previdencia.pdf|98.765.432/0001-98|03/2024|19/04/2024|850.00|GPS"
             }, Registros(pasta));
+        }
+
+        [Fact]
+        public void GuiaValidaNaoViraCorrompidaQuandoOBancoFalha()
+        {
+            string pasta = Apoio.NovaPasta();
+            CopiaExemplo(pasta, "das-simples-nacional.pdf");
+            List<string> titulos = new List<string>();
+            Apoio.ExecutaClientes("rename table tab_layouts to tab_layouts_fora");
+            try
+            {
+                using (Apoio.FechaMensagens(titulos))
+                using (FormInicio inicio = AbreInicio(pasta))
+                {
+                    Button botao = Apoio.Controle<Button>(inicio, "btnStartStop");
+                    TextBox log = Apoio.Controle<TextBox>(inicio, "TxtLog");
+                    botao.PerformClick();
+                    Apoio.Espera(() => log.Text.Contains("das-simples-nacional.pdf"));
+                    botao.PerformClick();
+                    Assert.Contains("Erro: Não foi possível ler os layouts das guias. ", log.Text);
+                }
+            }
+            finally
+            {
+                Apoio.ExecutaClientes("rename table tab_layouts_fora to tab_layouts");
+            }
+            Assert.Equal(new[] { "Erro" }, titulos);
+            Assert.Empty(Registros(pasta));
         }
 
         [Fact]

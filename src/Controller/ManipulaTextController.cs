@@ -1,6 +1,8 @@
 using FUToCloudApp.Data.DAO;
 using FUToCloudApp.Models;
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Text;
@@ -23,7 +25,7 @@ namespace FUToCloudApp.Controller
         /// <summary>
         /// Returns an Arquivos with DescErro set when no layout is recognised or no company is
         /// found. A file that is not a readable PDF, a missing label or a value that does not
-        /// parse throws.
+        /// parse throws; a database that cannot be read throws DataException.
         /// </summary>
         public Arquivos ExtraiTextoPdf(string caminhoArquivo, string cnpjUser)
         {
@@ -38,7 +40,8 @@ namespace FUToCloudApp.Controller
             string textoPdf = texto.ToString();
 
             Arquivos arquivo = new Arquivos { CaminhoArquivo = caminhoArquivo };
-            LayoutGuias layout = _layoutsdao.BuscaLayouts().FirstOrDefault(l => textoPdf.IndexOf(l.ReconhecidoComo, StringComparison.OrdinalIgnoreCase) >= 0);
+            List<LayoutGuias> layouts = _layoutsdao.BuscaLayouts() ?? throw new DataException("Não foi possível ler os layouts das guias");
+            LayoutGuias layout = layouts.FirstOrDefault(l => textoPdf.IndexOf(l.ReconhecidoComo, StringComparison.OrdinalIgnoreCase) >= 0);
             if (layout == null)
             {
                 arquivo.DescErro = "Layout não reconhecido";
@@ -58,6 +61,10 @@ namespace FUToCloudApp.Controller
             else
             {
                 arquivo.Cnpj = identificacao;
+            }
+            if (arquivo.Cnpj == null)
+            {
+                throw new DataException("Não foi possível buscar a empresa no banco do escritório");
             }
             if (string.IsNullOrEmpty(arquivo.Cnpj))
             {

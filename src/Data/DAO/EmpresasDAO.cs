@@ -15,8 +15,7 @@ namespace FUToCloudApp.Data.DAO
         UsuarioController user = new UsuarioController();
         AppController app = new AppController();
         /// <summary>
-        /// Returns an empty string both when no company matches and when the query fails, so a
-        /// caller cannot tell the two cases apart.
+        /// Returns an empty string when no company matches and null when the query fails.
         /// </summary>
         public string BuscaCnpjEmpresaPorErp(string cnpjUser, string codErp)
         {
@@ -53,13 +52,13 @@ namespace FUToCloudApp.Data.DAO
                 catch (Exception)
                 {
                     app.ErroBanco();
-                    return "";
+                    return null;
                 }
             }
         }
         /// <summary>
         /// Same contract as BuscaCnpjEmpresaPorErp, but the match is on the INS_E column. Returns
-        /// an empty string when there is no match or on error.
+        /// an empty string when there is no match and null on error.
         /// </summary>
         public string BuscaCnpjEmpresaPorInscricaoEstadual(string cnpjUser, string inscricaoEstadual)
         {
@@ -95,7 +94,7 @@ namespace FUToCloudApp.Data.DAO
                 catch (Exception)
                 {
                     app.ErroBanco();
-                    return "";
+                    return null;
                 }
             }
         }
