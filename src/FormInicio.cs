@@ -124,8 +124,18 @@ namespace FUToCloudApp
                 // file, or after the 5-second delay.
                 while (_isRunning)
                 {
-                    usuarioDAO.InsereSinalEmp(CodEmpresa);
-                    await ListarArquivos(PastaOrigem);
+                    try
+                    {
+                        usuarioDAO.InsereSinalEmp(CodEmpresa);
+                        await ListarArquivos(PastaOrigem);
+                    }
+                    catch (Exception erro)
+                    {
+                        // The folder went away or could not be read during a pass: scanning stops,
+                        // as when the folder is missing at start.
+                        Parar();
+                        MessageBox.Show("Erro ao buscar os arquivos da pasta de origem: " + erro.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                     await Task.Delay(5000);
                 }
             }

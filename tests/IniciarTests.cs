@@ -127,6 +127,22 @@ namespace FUToCloudApp.Tests
         }
 
         [Fact]
+        public void PastaRemovidaDuranteABuscaParaComMensagem()
+        {
+            string pasta = Apoio.NovaPasta();
+            List<string> titulos = new List<string>();
+            using (Apoio.FechaMensagens(titulos))
+            using (FormInicio inicio = AbreInicio(pasta))
+            {
+                Button botao = Apoio.Controle<Button>(inicio, "btnStartStop");
+                botao.PerformClick();
+                Directory.Delete(pasta);
+                Apoio.Espera(() => botao.Text == "▶ Iniciar");
+            }
+            Assert.Equal(new[] { "Erro" }, titulos);
+        }
+
+        [Fact]
         public void SinalDoRoboSoBloqueiaPor30Segundos()
         {
             UsuarioController user = new UsuarioController();
