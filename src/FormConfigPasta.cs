@@ -1,4 +1,3 @@
-using Amazon.S3.Model;
 using FUToCloudApp.Controller;
 using System;
 using System.Windows.Forms;
