@@ -34,15 +34,13 @@ namespace FUToCloudApp.Data.DAO
                         command.Parameters.AddWithValue("@codErp", codErp);
                         using (MySqlDataReader reader = command.ExecuteReader())
                         {
-                            string Cnpj = "";
                             // If several companies share the code, only the first row the reader
                             // returns is used.
                             if (reader.Read())
                             {
-
-                                return Cnpj = Convert.ToString(reader["Cnpj"]);
+                                return Convert.ToString(reader["Cnpj"]);
                             }
-                            return Cnpj;
+                            return "";
                         }
 
                     }
@@ -77,14 +75,12 @@ namespace FUToCloudApp.Data.DAO
                         command.Parameters.AddWithValue("@inscricao", inscricaoEstadual);
                         using (MySqlDataReader reader = command.ExecuteReader())
                         {
-                            string Cnpj = "";
                             // When several rows match, only the first one read is used.
                             if (reader.Read())
                             {
-
-                                return Cnpj = Convert.ToString(reader["Cnpj"]);
+                                return Convert.ToString(reader["Cnpj"]);
                             }
-                            return Cnpj;
+                            return "";
                         }
 
                     }
