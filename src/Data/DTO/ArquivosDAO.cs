@@ -68,7 +68,6 @@ namespace FUToCloudApp.Data.DTO
         /// </summary>
         public bool RealizaInsercaoArquivosErro(string cnpjUser, string caminhoArquivo, string descErro, string codEnvio)
         {
-            UsuarioController user = new UsuarioController();
             Dbemp buscaCredenciaisBanco = user.BuscaCredenciaisBanco(cnpjUser);
             string myConnectionString = $"Server={buscaCredenciaisBanco.HostNameServer};Database={buscaCredenciaisBanco.NomeBanco};User ID={buscaCredenciaisBanco.UsuarioBanco};Password={buscaCredenciaisBanco.SenhaBanco};";
             MySqlConnection myConnection = new MySqlConnection(myConnectionString);
