@@ -111,7 +111,7 @@ namespace FUToCloudApp.Data.DTO
             {
 
 
-                List<Arquivos> notas = new List<Arquivos>();
+                List<Arquivos> arquivos = new List<Arquivos>();
                 Dbemp buscaCredenciaisBanco = user.BuscaCredenciaisBanco(cnpjUser);
                 string myConnectionString = $"Server={buscaCredenciaisBanco.HostNameServer};Database={buscaCredenciaisBanco.NomeBanco};User ID={buscaCredenciaisBanco.UsuarioBanco};Password={buscaCredenciaisBanco.SenhaBanco};";
 
@@ -131,11 +131,11 @@ namespace FUToCloudApp.Data.DTO
 
                                 while (reader.Read())
                                 {
-                                    Arquivos galeriaArquivos = new Arquivos();
-                                    galeriaArquivos.CaminhoArquivo = Convert.ToString(reader["caminho_arquivo"]);
-                                    notas.Add(galeriaArquivos);
+                                    Arquivos arquivo = new Arquivos();
+                                    arquivo.CaminhoArquivo = Convert.ToString(reader["caminho_arquivo"]);
+                                    arquivos.Add(arquivo);
                                 }
-                                return notas;
+                                return arquivos;
                             }
 
                         }
