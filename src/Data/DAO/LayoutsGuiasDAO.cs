@@ -22,7 +22,7 @@ namespace FUToCloudApp.Data.DAO
         private readonly AppController app = new AppController();
         public List<LayoutGuias> BuscaLayouts()
         {
-            List<LayoutGuias> LayoutGuias = new List<LayoutGuias>();
+            List<LayoutGuias> layouts = new List<LayoutGuias>();
 
             using (MySqlConnection connection = new MySqlConnection(_connection))
             {
@@ -56,9 +56,9 @@ namespace FUToCloudApp.Data.DAO
                                     TipoDatacomp = Convert.ToString(reader["tipo_datacomp"]),
                                     TipoPdf = Convert.ToString(reader["tipo_pdf"])
                                 };
-                                LayoutGuias.Add(layout);
+                                layouts.Add(layout);
                             }
-                            return LayoutGuias;
+                            return layouts;
                         }
                     }
                 }
