@@ -73,8 +73,7 @@ namespace FUToCloudApp
             if (!_isRunning)
             {
                 // A true result blocks starting.
-                bool verif = user.VerificaLogado(CodEmpresa);
-                if (verif == false)
+                if (!user.VerificaLogado(CodEmpresa))
                 {
                     // Iniciar must run first: the loop only runs while _isRunning is true and
                     // would exit at once otherwise.
